@@ -256,12 +256,12 @@ namespace CNV_DMXRTool
             this.AddrValue.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Bold);
             this.AddrValue.Location = new System.Drawing.Point(20, 37);
             this.AddrValue.Maximum = new decimal(new int[] {
-            512,
+            513,
             0,
             0,
             0});
             this.AddrValue.Minimum = new decimal(new int[] {
-            1,
+            0,
             0,
             0,
             0});

@@ -20,9 +20,6 @@ namespace CNV_DMXRTool
         {
             InitializeComponent();
 
-            // Number and date formatting is fixed to en-US, while the interface language is still
-            // chosen from the UI culture.
-            Application.CurrentCulture = new System.Globalization.CultureInfo("en-US");
             if (System.Globalization.CultureInfo.CurrentUICulture.Name == "zh-CN")
             {
                 // The argument names the language to display.
@@ -32,6 +29,10 @@ namespace CNV_DMXRTool
             {
                 LanguageChangedFunc("English");
             }
+            // Number and date formatting is fixed to en-US, while the interface language is still
+            // chosen from the UI culture. This comes after that choice because Mono's
+            // Application.CurrentCulture sets the UI culture too.
+            Application.CurrentCulture = new System.Globalization.CultureInfo("en-US");
         }
 
         //加载窗体代码
@@ -1191,8 +1192,8 @@ namespace CNV_DMXRTool
             errDisplay.BackColor = SystemColors.ControlLight;
             SendDimBtn.Enabled = false;
             errDisplay.Update();
-            // The designer limits AddrValue to 1–512 and DimValue to 0–255, so both conversions
-            // stay in range.
+            // AddrValue wraps into 1–512 and the designer limits DimValue to 0–255, so both
+            // conversions stay in range.
             DMX512_SendDimCmd(Convert.ToInt32(AddrValue.Value), Convert.ToByte(DimValue.Value), ref errflg);
             if (errflg)
             {
