@@ -1,59 +1,16 @@
-using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using CNV_DMXRTool;
 using Xunit;
+using static FormDriver;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The form as Program.Main creates it, its controls found by name.
 public class FormTests
 {
-    public static T Get<T>(Form form, string name) where T : Control
-    {
-        return (T)form.Controls.Find(name, true).Single();
-    }
-
-    public static CMXRForm Open()
-    {
-        var form = new CMXRForm();
-        form.Show();
-        Application.DoEvents();
-        return form;
-    }
-
-    static void Press(CMXRForm form, Keys key)
-    {
-        var msg = new Message();
-        typeof(CMXRForm).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance)
-            .Invoke(form, new object[] { msg, key });
-    }
-
-    // Runs the action and closes each message box that it opens; returns their captions.
-    public static List<string> ClosingMessageBoxes(Action action)
-    {
-        var captions = new List<string>();
-        using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
-        {
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !(f is CMXRForm)).ToList())
-                {
-                    captions.Add(box.Text);
-                    box.Close();
-                }
-            };
-            timer.Start();
-            action();
-        }
-        return captions;
-    }
-
     [Fact]
     public void OpensInTheLanguageOfTheUICulture()
     {
@@ -150,7 +107,8 @@ public class FormTests
         {
             var box = Get<NumericUpDown>(form, "DimValue");
             box.Focus();
-            box.Text = "";
+            Clear(box);
+            Assert.Equal("", box.Text);
             Get<Button>(form, "SendDimBtn").Focus();
             Application.DoEvents();
             Assert.Equal("255", box.Text);
