@@ -261,6 +261,7 @@ namespace CNV_DMXRTool
                         // Only entries with a positive ReferenceCount are taken. The cast throws
                         // if the value is absent, and the outer catch then turns the light red.
                         int ReferenceCount = (int)subkeyCOM.GetValue("ReferenceCount");
+                        subkeyCOM.Close();
                         if (ReferenceCount > 0)
                         {
                             //  @"##?#FTDIBUS#VID_0403+PID_6001+AC01A72PA#0000#{86e0d1e0-8089-11d0-9ce4-08003e301f73}"
@@ -274,18 +275,24 @@ namespace CNV_DMXRTool
                             if (REGSYSTEMENUM != null)
                             {
                                 string FriendlyName = (string)REGSYSTEMENUM.GetValue("FriendlyName");
+                                REGSYSTEMENUM.Close();
                                 // Only devices whose friendly name contains USB, in any case, are
-                                // listed.
-                                if (FriendlyName.ToUpper().Contains("USB"))
+                                // listed; one without a name or port settings is skipped.
+                                if (FriendlyName != null && FriendlyName.ToUpper().Contains("USB"))
                                 {
                                     RegistryKey subkeyDevParamCOM = root.OpenSubKey(subkey + @"\Device Parameters");
-                                    string comname = (string)subkeyDevParamCOM.GetValue("PortName");
-                                    portArray.Add(comname);
+                                    if (subkeyDevParamCOM != null)
+                                    {
+                                        string comname = (string)subkeyDevParamCOM.GetValue("PortName");
+                                        subkeyDevParamCOM.Close();
+                                        portArray.Add(comname);
+                                    }
                                 }
                             }
                         }
                     }
                 }
+                SERIALCOMM.Close();
                 portArray.Sort(new StringComparerClass());
 
                 //获取可用的端口
