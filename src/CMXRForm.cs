@@ -20,7 +20,7 @@ namespace CNV_DMXRTool
         {
             InitializeComponent();
 
-            if (System.Globalization.CultureInfo.CurrentUICulture.Name == "zh-CN")
+            if (CultureInfo.CurrentUICulture.Name == "zh-CN")
             {
                 // The argument names the language to display.
                 LanguageChangedFunc("中  文");
@@ -32,7 +32,7 @@ namespace CNV_DMXRTool
             // Number and date formatting is fixed to en-US, while the interface language is still
             // chosen from the UI culture. This comes after that choice because Mono's
             // Application.CurrentCulture sets the UI culture too.
-            Application.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            Application.CurrentCulture = new CultureInfo("en-US");
         }
 
         //加载窗体代码
@@ -255,7 +255,7 @@ namespace CNV_DMXRTool
 
                 for (int i = 0; i < subkeynames.Length; i++)
                 {
-                    RegistryKey subkeyCOM = SERIALCOMM.OpenSubKey((subkeynames)[i] + @"\Control");
+                    RegistryKey subkeyCOM = SERIALCOMM.OpenSubKey(subkeynames[i] + @"\Control");
                     if (subkeyCOM != null)
                     {
                         // Only entries with a positive ReferenceCount are taken. The cast throws
@@ -266,7 +266,7 @@ namespace CNV_DMXRTool
                         {
                             //  @"##?#FTDIBUS#VID_0403+PID_6001+AC01A72PA#0000#{86e0d1e0-8089-11d0-9ce4-08003e301f73}"
 
-                            string[] spl = (subkeynames)[i].Split(new char[] { '#' });
+                            string[] spl = subkeynames[i].Split(new char[] { '#' });
                             // Splitting the subkey name on '#' turns the shape shown above into
                             // fields where 3, 4 and 5 are the three path parts after the '?'
                             // marker. These name the device under Enum.
@@ -529,7 +529,6 @@ namespace CNV_DMXRTool
 
             //发送消息
             List<byte> dataArray = new List<byte>();
-            dataArray.Clear();
             // Frame order on the wire is ASC, SSC, Address, Length, the data bytes, ESC, Tail1,
             // Tail2. This method sends the shared OdmSendPacket field, so callers fill that field
             // before calling. ASC and the tails keep whatever the packet was constructed with.
@@ -549,7 +548,7 @@ namespace CNV_DMXRTool
             listBoxAdditems(OdmSendPacket);
             try
             {
-                usePort.Write(dataArray.ToArray(), 0, dataArray.ToArray().Length);
+                usePort.Write(dataArray.ToArray(), 0, dataArray.Count);
                 // Only the bytes already buffered after this wait are read. A reply that arrives
                 // later is lost, and a partial reply fails its checksum, so the call returns null.
                 Thread.Sleep(300);                                      //作用，留出足够时间接收数据。
@@ -617,7 +616,6 @@ namespace CNV_DMXRTool
 
             //发送数据数组
             List<byte> dataArray = new List<byte>();
-            dataArray.Clear();
             //起始码
             dataArray.Add(0x00);
             int i;
@@ -658,7 +656,7 @@ namespace CNV_DMXRTool
             listBox.Items.Add(outStr);
             try
             {
-                usePort.Write(dataArray.ToArray(), 0, dataArray.ToArray().Length);
+                usePort.Write(dataArray.ToArray(), 0, dataArray.Count);
                 // Gives the 513-byte frame time to leave the port before Close.
                 Thread.Sleep(200);
 
@@ -691,8 +689,7 @@ namespace CNV_DMXRTool
             OdmSendPacket.Data.Clear();
             OdmSendPacket.Data.Add(0x05);
 
-            int sum = 0;
-            sum = OdmSendPacket.SSC;
+            int sum = OdmSendPacket.SSC;
             sum += OdmSendPacket.Address;
             sum += OdmSendPacket.Length;
 
@@ -727,8 +724,8 @@ namespace CNV_DMXRTool
                     {
                         LinearRdoBtn.Checked = true;
                     }
-                    PwrOnCkbox.Checked = ((RecDataArr[0] & 0x02) == 2) ? true : false;
-                    LossDataCkBox.Checked = ((RecDataArr[0] & 0x08) == 8) ? true : false;
+                    PwrOnCkbox.Checked = (RecDataArr[0] & 0x02) == 2;
+                    LossDataCkBox.Checked = (RecDataArr[0] & 0x08) == 8;
                     // Level boxes are updated only when their enable bit is set. Otherwise they
                     // keep the value already on screen.
                     if (PwrOnCkbox.Checked)
@@ -747,7 +744,7 @@ namespace CNV_DMXRTool
                 }
             }
 
-            if (chkSum && errSnd != false)
+            if (chkSum && errSnd)
             {
                 errDisplay.BackColor = Color.DarkGreen;
             }
@@ -775,7 +772,7 @@ namespace CNV_DMXRTool
             // This query runs only when a level is being enabled. When the reply matches exactly
             // the 8-byte pattern below, the code treats the module as lacking level support. It
             // warns and then clears both enable bits instead of setting them.
-            if ((PwrOnCkbox.Checked == true) || (LossDataCkBox.Checked == true))
+            if (PwrOnCkbox.Checked || LossDataCkBox.Checked)
             {
                 OdmSendPacket.SSC = 0x9B;
                 OdmSendPacket.Address = 0x06;
@@ -783,8 +780,7 @@ namespace CNV_DMXRTool
                 OdmSendPacket.Data.Clear();
                 OdmSendPacket.Data.Add(0x08);
 
-                int sum = 0;
-                sum = OdmSendPacket.SSC;
+                int sum = OdmSendPacket.SSC;
                 sum += OdmSendPacket.Address;
                 sum += OdmSendPacket.Length;
 
@@ -828,8 +824,7 @@ namespace CNV_DMXRTool
             OdmSendPacket.Data.Clear();
             OdmSendPacket.Data.Add(0x05);
 
-            int sum_1 = 0;
-            sum_1 = OdmSendPacket.SSC;
+            int sum_1 = OdmSendPacket.SSC;
             sum_1 += OdmSendPacket.Address;
             sum_1 += OdmSendPacket.Length;
 
@@ -908,8 +903,6 @@ namespace CNV_DMXRTool
                         OdmSendPacket.Data.Clear();
                         OdmSendPacket.Data.AddRange(RecDataArr_1);
 
-                        sum_1 = 0;
-
                         sum_1 = OdmSendPacket.SSC;
                         sum_1 += OdmSendPacket.Address;
                         sum_1 += OdmSendPacket.Length;
@@ -980,8 +973,7 @@ namespace CNV_DMXRTool
             OdmSendPacket.Data.Clear();
             OdmSendPacket.Data.Add(0x02);
 
-            int sum = 0;
-            sum = OdmSendPacket.SSC;
+            int sum = OdmSendPacket.SSC;
             sum += OdmSendPacket.Address;
             sum += OdmSendPacket.Length;
 
@@ -1012,7 +1004,7 @@ namespace CNV_DMXRTool
                 }
             }
 
-            if (errSnd && chkSum != false)
+            if (errSnd && chkSum)
             {
                 errDisplay.BackColor = Color.DarkGreen;
             }
@@ -1058,10 +1050,9 @@ namespace CNV_DMXRTool
             // The address travels high byte first. Example: 300 gives 300 / 256 = 1 and 300 % 256
             // = 44, so the data is 0x01, 0x2C and the checksum is 0x91 + 0x00 + 0x02 + 0x01 + 0x2C
             // = 0xC0.
-            OdmSendPacket.Data.Add(Convert.ToByte(((int)AddrValue.Value / 256)));
-            OdmSendPacket.Data.Add(Convert.ToByte(((int)AddrValue.Value % 256)));
-            int sum = 0;
-            sum = OdmSendPacket.SSC;
+            OdmSendPacket.Data.Add(Convert.ToByte((int)AddrValue.Value / 256));
+            OdmSendPacket.Data.Add(Convert.ToByte((int)AddrValue.Value % 256));
+            int sum = OdmSendPacket.SSC;
             sum += OdmSendPacket.Address;
             sum += OdmSendPacket.Length;
 
@@ -1089,7 +1080,7 @@ namespace CNV_DMXRTool
                 }
             }
 
-            if (errSnd && chkSum != false)
+            if (errSnd && chkSum)
             {
                 errDisplay.BackColor = Color.DarkGreen;
             }
@@ -1136,9 +1127,9 @@ namespace CNV_DMXRTool
         {
             // Values above 255 are clamped to 255 so the value still fits the byte sent in the
             // frame.
-            if (DimValue.Value > (decimal)255)
+            if (DimValue.Value > 255)
             {
-                DimValue.Value = (decimal)255;
+                DimValue.Value = 255;
                 DimValueBar.Value = 255;
                 return;
             }
@@ -1150,9 +1141,9 @@ namespace CNV_DMXRTool
 
         private void DimValue_KeyUp(object sender, KeyEventArgs e)
         {
-            if (DimValue.Value > (decimal)255)
+            if (DimValue.Value > 255)
             {
-                DimValue.Value = (decimal)255;
+                DimValue.Value = 255;
                 DimValueBar.Value = 255;
                 return;
             }
@@ -1162,7 +1153,7 @@ namespace CNV_DMXRTool
 
         private void DimValueBar_EditValueChanged(object sender, EventArgs e)
         {
-            DimValue.Value = (decimal)DimValueBar.Value;
+            DimValue.Value = DimValueBar.Value;
         }
 
         private void SendDimBtn_Click(object sender, EventArgs e)
