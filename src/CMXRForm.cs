@@ -761,8 +761,8 @@ namespace CNV_DMXRTool
         {
             bool errSnd_1 = false;
             bool errSnd_2 = false;
-            bool chkSum_1 = false;
-            bool chkSum_3 = false;
+            bool noLevelSupport = false;
+            bool chkSum = false;
 
             WriteCurveBtn.Enabled = false;
             errDisplay.BackColor = SystemColors.ControlLight;
@@ -798,11 +798,11 @@ namespace CNV_DMXRTool
                     if ((RecDataArr.Length == 8) && (RecDataArr[7] < 0x02) && (RecDataArr[5] == 0x0a) && (RecDataArr[0] == 0x00) &&
                         (RecDataArr[1] == 0x00) && (RecDataArr[2] == 0x00) && (RecDataArr[3] == 0x00) && (RecDataArr[4] == 0x00) && (RecDataArr[6] == 0x00))
                     {
-                        chkSum_1 = true;
+                        noLevelSupport = true;
                     }
                 }
 
-                if (chkSum_1)
+                if (noLevelSupport)
                 {
                     if (languageBtn.Text == "中  文")
                     {
@@ -844,21 +844,21 @@ namespace CNV_DMXRTool
                     // Read-modify-write: the current block is read back and only bits 0, 1 and 3
                     // of byte 0 and bytes 1 and 4 are changed. Bytes 2 and 3 go back to the module
                     // as they were read.
-                    byte addr_00 = RecDataArr_1[0];
-                    byte addr_01 = RecDataArr_1[1];
-                    byte addr_04 = RecDataArr_1[4];
+                    byte readFlags = RecDataArr_1[0];
+                    byte readPwrOnLevel = RecDataArr_1[1];
+                    byte readLossDataLevel = RecDataArr_1[4];
                     if (LogariRdoBtn.Checked)
                     {
-                        RecDataArr_1[0] = (byte)(addr_00 | 0x01);
+                        RecDataArr_1[0] = (byte)(readFlags | 0x01);
                     }
                     else
                     {
-                        RecDataArr_1[0] = (byte)(addr_00 & 0xFE);
+                        RecDataArr_1[0] = (byte)(readFlags & 0xFE);
                     }
 
                     if (PwrOnCkbox.Checked)
                     {
-                        if (chkSum_1)
+                        if (noLevelSupport)
                         {
                             RecDataArr_1[0] = (byte)(RecDataArr_1[0] & 0xFD);
                         }
@@ -877,7 +877,7 @@ namespace CNV_DMXRTool
 
                     if (LossDataCkBox.Checked)
                     {
-                        if (chkSum_1)
+                        if (noLevelSupport)
                         {
                             RecDataArr_1[0] = (byte)(RecDataArr_1[0] & 0xF7);
                         }
@@ -895,7 +895,7 @@ namespace CNV_DMXRTool
                     // The write (SSC 0x97, 5 data bytes) is sent only when something differs from
                     // what was read. An unchanged block counts as success without touching the
                     // module.
-                    if ((addr_00 != RecDataArr_1[0]) || (addr_01 != RecDataArr_1[1]) || (addr_04 != RecDataArr_1[4]))
+                    if ((readFlags != RecDataArr_1[0]) || (readPwrOnLevel != RecDataArr_1[1]) || (readLossDataLevel != RecDataArr_1[4]))
                     {
                         OdmSendPacket.SSC = 0x97;
                         OdmSendPacket.Address = 0x30;
@@ -926,7 +926,7 @@ namespace CNV_DMXRTool
                             // address write uses the same rule.
                             if ((recDataArr.Length == 1) && (recDataArr[0] == 0x55))
                             {
-                                chkSum_3 = true;
+                                chkSum = true;
                             }
                         }
 
@@ -934,7 +934,7 @@ namespace CNV_DMXRTool
                     else
                     {
                         errSnd_2 = true;
-                        chkSum_3 = true;
+                        chkSum = true;
                     }
                 }
             }
@@ -944,7 +944,7 @@ namespace CNV_DMXRTool
             // Only the final write (or its skip) decides the colour. A failed read leaves errSnd_2
             // false, so the light goes red. errSnd_1 is shared by the first two exchanges and is
             // not checked here.
-            if (errSnd_2 && chkSum_3)
+            if (errSnd_2 && chkSum)
             {
                 errDisplay.BackColor = Color.DarkGreen;
             }
